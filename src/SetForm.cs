@@ -11,13 +11,11 @@ using System.Timers;
 using System.Windows.Forms;
 using CustomControls.RJControls;
 using Network;
-using Serial;
 using WinFormQueu.Properties;
 using Timer = System.Timers.Timer;
 using System.Diagnostics;
 using System.Text;
 using WinFormQueu.MultiLanguageDemo;
-using WinFormQueu.Socket;
 using WinFormQueu.Udp;
 
 namespace WinFormQueu

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace WinFormQueu
+{
+    public class LoginForm : Form
+    {
+    }
+}
