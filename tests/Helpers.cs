@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using WinFormQueu;
 using WinFormQueu.MultiLanguageDemo;
+using WinFormQueu.Properties;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -75,6 +76,8 @@ namespace Tests
 
         protected UiTest()
         {
+            // The account-server stand-in that the tests start on this machine.
+            Settings.Default["serverUrl"] = "http://127.0.0.1:8801/";
             main = Ui.Run(() =>
             {
                 var form = Program.CreateMainForm();
