@@ -1,6 +1,5 @@
 // Stand-in for the outside RJTextBox control (CustomControls.RJControls), which no registry
 // serves: a TextBox inside a UserControl that draws its own border, full or underlined.
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -24,7 +23,6 @@ namespace CustomControls.RJControls
             Padding = new Padding(7);
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string Texts
         {
             get { return textBox.Text; }
@@ -39,7 +37,7 @@ namespace CustomControls.RJControls
 
         public bool PasswordChar
         {
-            get { return textBox.UseSystemPasswordChar; }
+            get { return textBox.PasswordChar != '\0'; }
             set { SetPasswdType(value); }
         }
 
@@ -82,7 +80,6 @@ namespace CustomControls.RJControls
         /// <summary>Hides the typed characters when true.</summary>
         public void SetPasswdType(bool hide)
         {
-            textBox.UseSystemPasswordChar = hide;
             textBox.PasswordChar = hide ? '*' : '\0';
         }
 
