@@ -29,6 +29,7 @@ namespace WinFormQueu
             countdownTimer = new System.Windows.Forms.Timer();
             countdownTimer.Interval = 1000; // 1秒
             countdownTimer.Tick += CountdownTimer_Tick;
+            FormClosed += (sender, e) => countdownTimer.Dispose();
         }
 
         private void CountdownTimer_Tick(object sender, EventArgs e)
@@ -116,7 +117,10 @@ namespace WinFormQueu
                 Default.password = password_textbox.Texts;
                 Vip.Notification.Alert.ShowSucess(new ResourceManager("WinFormQueu.Language.Resources", System.Reflection.Assembly.GetExecutingAssembly()).GetString("verifSuccess", Thread.CurrentThread.CurrentUICulture));
                 verifBtn.Enabled = false;
-                btnText = verifBtn.Text;
+                if (!countdownTimer.Enabled)
+                {
+                    btnText = verifBtn.Text;
+                }
 
                 verifBtn.BackColor = SystemColors.Control;
 

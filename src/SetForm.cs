@@ -255,9 +255,6 @@ namespace WinFormQueu
                     var printerIP = new UdpPrinter(receivedBytes).printerIP;
 
 
-                    // 获取本机网卡的子网掩码
-                    string subnetMask = GetSubnetMask();
-
                     // 获取当前计算机的所有局域网IP地址  
                     List<IPAddress> ipAddress = GetAllLocalIPAddresses();
                     IPAddress targetIPAddress = IPAddress.Parse(printerIP);
@@ -265,7 +262,7 @@ namespace WinFormQueu
                     foreach (var ip in ipAddress)
                     {
                         // 判断是否是同子网域名的ip
-                        if (IsInSameSubnet(ip, targetIPAddress, subnetMask))
+                        if (IsInSameSubnet(ip, targetIPAddress, GetSubnetMask(ip)))
                         {
                             result = true;
                             break;
@@ -330,6 +327,11 @@ namespace WinFormQueu
                 {
                     // 超时问题的话，无网卡广播，或者设备还没开机，会走这部分
                 }
+                catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+                {
+                    // A reply too short to hold an IPv4 address, or one that doesn't parse, ends
+                    // this pass like a timeout.
+                }
             }
         }
 
@@ -351,6 +353,10 @@ namespace WinFormQueu
             catch (Exception e)
             {
                 return false;
+            }
+            finally
+            {
+                ping.Dispose();
             }
         }
 
@@ -391,10 +397,10 @@ namespace WinFormQueu
         }
 
         /// <summary>
-        /// Returns the mask of the first IPv4 address on the first interface that is up, or null if
-        /// there is none. That one mask is used for every local address.
+        /// Returns the mask of the given local address on the interface that is up and holds it, or
+        /// null if there is none.
         /// </summary>
-        public static string GetSubnetMask()
+        public static string GetSubnetMask(IPAddress address)
         {
             foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
             {
@@ -403,7 +409,7 @@ namespace WinFormQueu
                     foreach (UnicastIPAddressInformation addressInfo in networkInterface.GetIPProperties()
                                  .UnicastAddresses)
                     {
-                        if (addressInfo.Address.AddressFamily == AddressFamily.InterNetwork)
+                        if (addressInfo.Address.Equals(address))
                         {
                             return addressInfo.IPv4Mask.ToString();
                         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -62,6 +63,25 @@ namespace Tests
                 SetForm settings = OpenSettings();
                 Ui.Until(() => Listed(settings).Contains("10.77.0.3"), "the printer to be listed");
                 Ui.Until(() => Listed(settings).Length == 0, "the printer to be dropped");
+            }
+        }
+
+        [Fact]
+        public void ReplyWithoutAnAddressIsSkipped()
+        {
+            // A device on this computer answers the first probe with its name alone.
+            using (var device = new UdpClient(1460))
+            {
+                device.Client.ReceiveTimeout = 20000;
+                SetForm settings = OpenSettings();
+                var prober = new IPEndPoint(IPAddress.Any, 0);
+                device.Receive(ref prober);
+                device.Send(Encoding.ASCII.GetBytes("ZY0001FOUND"), 11, prober);
+
+                using (Stub.Printer(Stub.PrinterIp, received))
+                {
+                    Ui.Until(() => Listed(settings).Contains(Stub.PrinterIp), "the printer to be listed");
+                }
             }
         }
 
