@@ -23,7 +23,7 @@ namespace WinFormQueu
         public Form1()
         {
             InitializeComponent();
-            setBurmese();
+            ApplyVoiceLanguage();
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace WinFormQueu
         /// Shows the announcement language stored in Settings.voiceLanguage; an unknown code
         /// means English, as in SetForm.
         /// </summary>
-        public void setBurmese()
+        public void ApplyVoiceLanguage()
         {
             switch (Settings.Default.voiceLanguage)
             {

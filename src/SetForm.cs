@@ -185,26 +185,26 @@ namespace WinFormQueu
             {
                 case 0:
                     Settings.Default.voiceLanguage = "zh";
-                    Variable.mainForm.setBurmese();
+                    Variable.mainForm.ApplyVoiceLanguage();
                     break;
 
                 case 1:
                     Settings.Default.voiceLanguage = "en";
-                    Variable.mainForm.setBurmese();
+                    Variable.mainForm.ApplyVoiceLanguage();
                     break;
 
                 case 2:
                     Settings.Default.voiceLanguage = "my";
-                    Variable.mainForm.setBurmese();
+                    Variable.mainForm.ApplyVoiceLanguage();
                     break;
 
                 case 3:
                     Settings.Default.voiceLanguage = "ar";
-                    Variable.mainForm.setBurmese();
+                    Variable.mainForm.ApplyVoiceLanguage();
                     break;
 
                 default:
-                    Variable.mainForm.setBurmese();
+                    Variable.mainForm.ApplyVoiceLanguage();
                     break;
             }
         }
