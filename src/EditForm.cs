@@ -14,11 +14,11 @@ namespace WinFormQueu
     public partial class EditForm : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Shared command buffer; kk is the write cursor every builder advances. One ticket's
-        /// commands must fit in 2048 bytes, or the indexing or Array.Copy throws.
+        /// Shared command buffer; SendLen counts the bytes written, and every builder writes there.
+        /// One ticket's commands must fit in 2048 bytes, or the indexing or Array.Copy throws.
         /// </summary>
         byte[] SendBuf = new byte[2048];
-        int    kk;
+        int    SendLen;
         public EditForm()
         {
             InitializeComponent();
@@ -189,35 +189,35 @@ namespace WinFormQueu
                     ch += 48;
                     break;
             }
-            SendBuf[kk++] = 0X1B;
-            SendBuf[kk++] = 0X21;
+            SendBuf[SendLen++] = 0X1B;
+            SendBuf[SendLen++] = 0X21;
             // ESC ! bits are 8 for bold, 32 for double width, 16 for double height and 48 for
             // both, so bold with double width and height gives 56.
-            SendBuf[kk++] = ch;
-            SendBuf[kk++] = 0x1B;    // Esc
-            SendBuf[kk++] = 0x61;    // a
+            SendBuf[SendLen++] = ch;
+            SendBuf[SendLen++] = 0x1B;    // Esc
+            SendBuf[SendLen++] = 0x61;    // a
 
             // Values 0, 1 and 2 match the align combo order left, middle, right; anything else
             // falls back to left.
             if (align == 1)
             {
-                SendBuf[kk++] = 0x01;  // 居中对齐
+                SendBuf[SendLen++] = 0x01;  // 居中对齐
             }
             else if (align == 2)
             {
-                SendBuf[kk++] = 0x02;    // 右边对齐
+                SendBuf[SendLen++] = 0x02;    // 右边对齐
             }
             else
             {
-                SendBuf[kk++] = 0x00;    // 左边对齐
+                SendBuf[SendLen++] = 0x00;    // 左边对齐
             }
 
             // 设置文本
             byte[] Sendbuffer = Encoding.GetEncoding(GetCodepage()).GetBytes(strTips);
-            Array.Copy(Sendbuffer, 0, SendBuf, kk, Sendbuffer.Length);
-            kk += Sendbuffer.Length;
+            Array.Copy(Sendbuffer, 0, SendBuf, SendLen, Sendbuffer.Length);
+            SendLen += Sendbuffer.Length;
 
-            SendBuf[kk++] = 10;  // /n
+            SendBuf[SendLen++] = 10;  // /n
 
         }
         /// <summary>
@@ -237,8 +237,8 @@ namespace WinFormQueu
 
             // Module size is zoom plus one, so the zoom of 3 passed in gives modules of 4 dots.
             Qrcodebuf[7] = (byte)(QrcodeZoom + 1);
-            Array.Copy(Qrcodebuf, 0, SendBuf, kk, 8);
-            kk += 8;
+            Array.Copy(Qrcodebuf, 0, SendBuf, SendLen, 8);
+            SendLen += 8;
             // Levels 0 to 3 become '0' to '3' (48 to 51); any other value keeps 49 from the
             // initializer.
             switch (QrcodeErrLevel)
@@ -258,8 +258,8 @@ namespace WinFormQueu
                 default:
                     break;
             }
-            Array.Copy(QrcodeErrLevelbuf, 0, SendBuf, kk, 8);
-            kk += 8;
+            Array.Copy(QrcodeErrLevelbuf, 0, SendBuf, SendLen, 8);
+            SendLen += 8;
             //设置文本
 
 
@@ -269,17 +269,17 @@ namespace WinFormQueu
             // low byte then high byte. 24 data bytes give pL 27, pH 0; 300 give pL 47, pH 1.
             Qrcodestrlen[3] = (byte)((Sendgendatabuffer.Length + 3) % 256);
             Qrcodestrlen[4] = (byte)((Sendgendatabuffer.Length + 3) / 256);
-            Array.Copy(Qrcodestrlen, 0, SendBuf, kk, 8);
-            kk += 8;
-            Array.Copy(Sendgendatabuffer, 0, SendBuf, kk, Sendgendatabuffer.Length);
-            kk += Sendgendatabuffer.Length;
+            Array.Copy(Qrcodestrlen, 0, SendBuf, SendLen, 8);
+            SendLen += 8;
+            Array.Copy(Sendgendatabuffer, 0, SendBuf, SendLen, Sendgendatabuffer.Length);
+            SendLen += Sendgendatabuffer.Length;
 
             // Print (function 181) must come after the store, or the printer has no data for the
             // symbol.
-            Array.Copy(Qrcodegendata, 0, SendBuf, kk, 8);
-            kk += 8;
-            SendBuf[kk++] = 10;  // /n
-            SendBuf[kk++] = 10;  // /n
+            Array.Copy(Qrcodegendata, 0, SendBuf, SendLen, 8);
+            SendLen += 8;
+            SendBuf[SendLen++] = 10;  // /n
+            SendBuf[SendLen++] = 10;  // /n
 
         }
         private void button3_Click(object sender, EventArgs e)
@@ -292,30 +292,30 @@ namespace WinFormQueu
             Byte[] PrinterQueuTail = new Byte[] { 0x1d, 0x21, 0x00, 0x1b, 0x21, 0x20, 0x40, 0x64, 0x61, 0x74, 0x65, 0x1b, 0x4a, 0xff, 0x0a };
             int PrinterQueuDatalen;
 
-            // Clears bytes left from the previous ticket before kk restarts at 0.
-            for (i = 0; i < 2048; i++)
+            // Clears bytes left from the previous ticket before SendLen restarts at 0.
+            for (i = 0; i < SendBuf.Length; i++)
             {
                 SendBuf[i] = 0x00;
             }
 
             byte printGroup = (byte)comboBoxQueuEdit.SelectedIndex;
-            kk = 0;
+            SendLen = 0;
 
             if (printGroup == 0)
             {
                 PrinterQueuDatalen = 11;
-                Array.Copy(PrinterQueuHead, 0, SendBuf, kk, PrinterQueuDatalen);
+                Array.Copy(PrinterQueuHead, 0, SendBuf, SendLen, PrinterQueuDatalen);
             }
             else
             {
                 PrinterQueuDatalen = 13;
-                Array.Copy(PrinterQueuGroupHead, 0, SendBuf, kk, PrinterQueuDatalen);
+                Array.Copy(PrinterQueuGroupHead, 0, SendBuf, SendLen, PrinterQueuDatalen);
                 // The group header was copied at offset 0, so index 6 is its placeholder group
                 // byte; combo index 3 writes 2.
                 SendBuf[6] = (byte)(printGroup - 1);
             }
 
-            kk += PrinterQueuDatalen;
+            SendLen += PrinterQueuDatalen;
             if (checkQRcodeTop.Checked && checkBoxQRcodeEn.Checked)
             {
                 GetQueuQrcodeData(3, 2, textQRcode.Texts);
@@ -323,12 +323,12 @@ namespace WinFormQueu
 
             if (checkBoxTopLogo.Checked)
             {
-                SendBuf[kk++] = 0x1c;  // LOGO
-                SendBuf[kk++] = 0x70;  // Print
+                SendBuf[SendLen++] = 0x1c;  // LOGO
+                SendBuf[SendLen++] = 0x70;  // Print
                 // The logo box must hold a whole number from 0 to 255, or byte.Parse throws before
                 // anything is sent.
-                SendBuf[kk++] = byte.Parse(textTopLogo.Text);  //Logo Index
-                SendBuf[kk++] = 0x30;  // 0
+                SendBuf[SendLen++] = byte.Parse(textTopLogo.Text);  //Logo Index
+                SendBuf[SendLen++] = 0x30;  // 0
             }
 
             // An empty line is skipped entirely, with no line feed.
@@ -336,13 +336,13 @@ namespace WinFormQueu
             {
                 GetQueuTipData(checkFontBoldTips1.Checked, comboFontTips1.SelectedIndex, comboAlignTips1.SelectedIndex, textTips1.Texts);
             }
-            SendBuf[kk++] = 0x1b;    // Esc
-            SendBuf[kk++] = 0x61;    // a
-            SendBuf[kk++] = 0x01;    // 居中对齐
+            SendBuf[SendLen++] = 0x1b;    // Esc
+            SendBuf[SendLen++] = 0x61;    // a
+            SendBuf[SendLen++] = 0x01;    // 居中对齐
 
             PrinterQueuDatalen = 11;
-            Array.Copy(PrinterQueuData, 0, SendBuf, kk, PrinterQueuDatalen);
-            kk += PrinterQueuDatalen;
+            Array.Copy(PrinterQueuData, 0, SendBuf, SendLen, PrinterQueuDatalen);
+            SendLen += PrinterQueuDatalen;
 
 
             if (textTips2.Texts != "")
@@ -362,34 +362,34 @@ namespace WinFormQueu
 
             if (checkBoxBottomLogo.Checked)
             {
-                SendBuf[kk++] = 0x1c;  // LOGO
-                SendBuf[kk++] = 0x70;  // Print
-                SendBuf[kk++] = byte.Parse(textBottonLogo.Text);  //Logo Index
-                SendBuf[kk++] = 0x30;  // 0
+                SendBuf[SendLen++] = 0x1c;  // LOGO
+                SendBuf[SendLen++] = 0x70;  // Print
+                SendBuf[SendLen++] = byte.Parse(textBottonLogo.Text);  //Logo Index
+                SendBuf[SendLen++] = 0x30;  // 0
             }
 
             PrinterQueuDatalen = 15;
-            Array.Copy(PrinterQueuTail, 0, SendBuf, kk, PrinterQueuDatalen);
-            kk += PrinterQueuDatalen;
+            Array.Copy(PrinterQueuTail, 0, SendBuf, SendLen, PrinterQueuDatalen);
+            SendLen += PrinterQueuDatalen;
 
             // GS V 0 cuts the paper.
-            SendBuf[kk++] = 0x1d;
-            SendBuf[kk++] = 0x56;
-            SendBuf[kk++] = 0x0;
-            SendBuf[kk++] = 0xA;
+            SendBuf[SendLen++] = 0x1d;
+            SendBuf[SendLen++] = 0x56;
+            SendBuf[SendLen++] = 0x0;
+            SendBuf[SendLen++] = 0xA;
 
-            SendBuf[kk++] = 0x40;   // @
-            SendBuf[kk++] = 0x65;   // e
-            SendBuf[kk++] = 0x6e;   // n
-            SendBuf[kk++] = 0x64;   // d
-            SendBuf[kk++] = 0x00;   // End
-            SendBuf[kk++] = 0x00;   // Ting1
-            SendBuf[kk++] = 0x00;   // Ting2
-            SendBuf[kk++] = 0x00;   // Ting3
+            SendBuf[SendLen++] = 0x40;   // @
+            SendBuf[SendLen++] = 0x65;   // e
+            SendBuf[SendLen++] = 0x6e;   // n
+            SendBuf[SendLen++] = 0x64;   // d
+            SendBuf[SendLen++] = 0x00;   // End
+            SendBuf[SendLen++] = 0x00;   // Ting1
+            SendBuf[SendLen++] = 0x00;   // Ting2
+            SendBuf[SendLen++] = 0x00;   // Ting3
 
             // The settings below are updated after the send, whether or not a socket was
             // connected.
-            SendDataToPort(SendBuf, kk);
+            SendDataToPort(SendBuf, SendLen);
 
 
 
