@@ -434,7 +434,6 @@ namespace WinFormQueu
             displayForm.StartPosition = FormStartPosition.Manual; // 关键！必须改为Manual
             displayForm.Left = this.Right; // 直接对齐到主窗口右侧
             displayForm.Top = this.Top;    // 直接对齐顶部
-            displayForm.Top = this.Top;    // 直接对齐顶部
 
             //打开子表单（非模态）
             displayForm.Show(this);

@@ -251,7 +251,6 @@ namespace WinFormQueu
                     // A timeout throws SocketException, which ends this pass in the catch below
                     // with an unchanged list.
                     receivedBytes = udpClient.Receive(ref receiveEndPoint);
-                    var receivedMessage = Encoding.ASCII.GetString(receivedBytes);
                     var printerIP = new UdpPrinter(receivedBytes).printerIP;
 
 
@@ -300,7 +299,7 @@ namespace WinFormQueu
 
                     foreach (var item in removeList)
                     {
-                        var ipAddress2 = item.ToString();
+                        var ipAddress2 = item;
                         // An entry that does not answer ping is dropped, even if it answered the
                         // broadcast. A later reply adds it back.
                         if (!IsOnline(ipAddress2) && printerIP_comboBox.IsHandleCreated && !IsDisposed &&
